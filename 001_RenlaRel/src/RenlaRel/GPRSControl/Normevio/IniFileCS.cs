@@ -1,0 +1,36 @@
+using System.Runtime.InteropServices;
+using System.Text;
+
+public class IniFile
+{
+    public string path;
+    [DllImport("kernel32")]
+    private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
+    [DllImport("kernel32")]
+    private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
+	
+	public IniFile() 
+	{
+	}
+	
+	public IniFile(string INIPath)
+	{
+		path = INIPath;
+	}
+    public void SetPath(string new_path)
+    {
+        path = new_path;
+    }
+	
+	public void IniWriteValue(string Section, string Key, string Value)
+	{
+		WritePrivateProfileString(Section, Key, Value, this.path);	
+	}
+	
+	public string IniReadValue(string Section, string Key)
+	{
+		StringBuilder temp = new StringBuilder(255);
+		GetPrivateProfileString(Section, Key, "", temp, 255, this.path);
+		return temp.ToString();
+	}
+}
