@@ -128,7 +128,6 @@ namespace Normevio
 
             m_Port.WriteTimeout = 70;
             m_Port.ReadTimeout = 100;
-            m_Port.ReceivedBytesThreshold = 1;
             try
             {
                 m_Port.Open();
@@ -169,7 +168,6 @@ namespace Normevio
         {
             if (m_Port.IsOpen) m_Port.Close();
             m_Port.ReadTimeout = 10;
-            m_Port.ReceivedBytesThreshold = 1;
             try
             {
                 m_Port.Open();
@@ -340,7 +338,6 @@ namespace Normevio
             if (m_Port.IsOpen) m_Port.Close();
             m_Port.ErrorReceived += new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
             m_Port.ReadTimeout = 500;
-            m_Port.ReceivedBytesThreshold = 1;
 
             try
             {
@@ -378,7 +375,6 @@ namespace Normevio
             if (m_Port.IsOpen) m_Port.Close();
             m_Port.ErrorReceived += new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
             m_Port.ReadTimeout = 500;
-            m_Port.ReceivedBytesThreshold = 1;
 
             try
             {
@@ -450,7 +446,6 @@ namespace Normevio
             if (m_Port.IsOpen) m_Port.Close();
             m_Port.ErrorReceived += new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
             m_Port.ReadTimeout = 500;
-            m_Port.ReceivedBytesThreshold = 1;
 
             try
             {
