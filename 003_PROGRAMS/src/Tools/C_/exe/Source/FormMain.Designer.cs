@@ -771,9 +771,9 @@ namespace FP_Server
             string lpath = success ? Program.bak_success : Program.bak_error;
             if (lpath.Trim().Length > 0)
             {
-                string nfile = string.Format("{0}\\{1}", lpath, Path.GetFileName(file));
+                string nfile = Path.Combine(lpath, Path.GetFileName(file));
                 if (File.Exists(nfile))
-                    nfile = string.Format("{0}\\{2:yyyyMMdd_HHmmss}_{1}", lpath, Path.GetFileName(file), DateTime.Now);
+                    nfile = Path.Combine(lpath, string.Format("{1:yyyyMMdd_HHmmss}_{0}", Path.GetFileName(file), DateTime.Now));
                 File.Move(file, nfile);
             }
             else
@@ -815,7 +815,7 @@ namespace FP_Server
         }
         private static void create_res_file(string file, int err_code, string err_opos, string err_text)
         {
-            string fn = string.Format(@"{0}\{1}.{2}", Path.GetDirectoryName(file), Path.GetFileNameWithoutExtension(file), Program.res_file_ext);
+            string fn = Path.Combine(Path.GetDirectoryName(file), string.Format("{0}.{1}", Path.GetFileNameWithoutExtension(file), Program.res_file_ext));
             try
             {
                 //подготовка
