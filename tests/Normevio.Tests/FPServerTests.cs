@@ -63,23 +63,6 @@ namespace Normevio.Tests
             return XElement.Load(Path.ChangeExtension(file, Program.res_file_ext));
         }
 
-        static void CloseDialog<T>(DialogResult result, Action before = null) where T : Form
-        {
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (form != null)
-                {
-                    timer.Stop();
-                    if (before != null)
-                        before();
-                    form.DialogResult = result;
-                }
-            };
-            timer.Start();
-        }
-
         const string Items = "<Item Description=\"Bread\" Quantity=\"2\" Price=\"1.20\" VatInfo=\"1\" />" +
                              "<Item Description=\"Milk\" Price=\"2.35\" VatInfo=\"2\" Discount=\"10%\" />";
 
@@ -228,9 +211,9 @@ namespace Normevio.Tests
         public void PaperOutAsksToRetryAndGivesTheErrorWhenCancelled()
         {
             Records("Paper;0");
-            CloseDialog<FormPaperOut>(DialogResult.Cancel);
+            Dialogs.Close<FormPaperOut>(DialogResult.Cancel);
             XElement cancelled = Run("Command=\"Report\" Type=\"DailyX\"");
-            CloseDialog<FormPaperOut>(DialogResult.Retry, () => Records("Paper;1"));
+            Dialogs.Close<FormPaperOut>(DialogResult.Retry, () => Records("Paper;1"));
             XElement retried = Run("Command=\"Report\" Type=\"DailyZ\"");
 
             Assert.Equal("203", (string)cancelled.Attribute("ErrorCode"));
