@@ -25,6 +25,7 @@ namespace Normevio.Tests
 
         public void Dispose()
         {
+            Program.lang = "en";
             if (Program.opos_fp != null)
                 Program.opos_fp.Close();
             Program.opos_fp = null;
@@ -273,6 +274,24 @@ namespace Normevio.Tests
             Assert.Equal("1", (string)state.Element("started"));
             Assert.Equal(device, (string)state.Element("data").Attribute("device_name"));
             Assert.Equal(bad, (string)state.Element("bak_error"));
+        }
+
+        [Fact]
+        public void LanguageSwitchTranslatesTheWindowAndIsSaved()
+        {
+            using (FormMain form = new FormMain())
+            {
+                ToolStripDropDownItem help = (ToolStripDropDownItem)((StatusStrip)form.Controls["statusStrip1"]).Items["helpToolStripDropDownButton"];
+                TabControl tabs = (TabControl)form.Controls["tabMain"];
+                Assert.Equal("Log", tabs.TabPages[0].Text);
+
+                help.DropDownItems["bg"].PerformClick();
+                Assert.Equal("Журнал", tabs.TabPages[0].Text);
+                Assert.Equal("bg", Program.ReadRegistry("CSOFTWARE\\Normevio\\FP_Server", "Language"));
+                help.DropDownItems["en"].PerformClick();
+                Assert.Equal("Log", tabs.TabPages[0].Text);
+                Assert.True(((ToolStripMenuItem)help.DropDownItems["en"]).Checked);
+            }
         }
 
         [Fact]
