@@ -383,13 +383,20 @@ namespace POS.Devices
             {
                 Journal("DirectIO", 9, pData, data);
                 int file = data.IndexOfAny(new char[] { '>', '+' });
-                if (pData == 9)
-                    pString = Answer(data);
-                else if (file >= 0 && data[file] == '>')
-                    File.Copy(JournalFile, data.Substring(file + 1), true);
-                else if (file >= 0)
-                    foreach (string line in File.ReadAllLines(data.Substring(file + 1), Utf8))
-                        Store(line);
+                try
+                {
+                    if (pData == 9)
+                        pString = Answer(data);
+                    else if (file >= 0 && data[file] == '>')
+                        File.Copy(JournalFile, data.Substring(file + 1), true);
+                    else if (file >= 0)
+                        foreach (string line in File.ReadAllLines(data.Substring(file + 1), Utf8))
+                            Store(line);
+                }
+                catch (Exception)
+                {
+                    return (int)OPOS_Constants.OPOS_E_FAILURE; //the function's file can't be written or read
+                }
                 return (int)OPOS_Constants.OPOS_SUCCESS;
             }
             if (Command != 1)

@@ -139,7 +139,6 @@ namespace Normevio.Tests
         public void InvoiceRangeIsSetAndReadOnBulgarianPrinters()
         {
             Records("Country;BG", "p;0000000001;0000000500");
-            Run("Command=\"Report\" Type=\"DailyX\""); //the country is read when the device opens
             Run("Command=\"InvoiceRange\" Start=\"1\" End=\"500\"");
             XElement res = Run("Command=\"InvoiceRange\"");
 
@@ -191,8 +190,10 @@ namespace Normevio.Tests
             string ej = Path.Combine(dir, "ej.txt");
             Run("Command=\"Report\" Type=\"DailyX\"");
             XElement res = Run("Command=\"ReadEJ\" Type=\"2\" Start=\"1\" End=\"9\" File=\"" + ej + "\"");
+            XElement no_file = Run("Command=\"ReadEJ\" Type=\"0\"");
 
             Assert.Equal("0", (string)res.Attribute("ErrorCode"));
+            Assert.Equal("111", (string)no_file.Attribute("ErrorCode"));
             Assert.Contains("PrintXReport", File.ReadAllText(ej));
             Assert.Contains("DirectIO;9;270;J0;N;0000001;0000009>" + ej, Journal);
         }
@@ -308,9 +309,16 @@ namespace Normevio.Tests
                 return p.ExitCode;
             };
 
+            Records("Country;BG", "p;0000000101;0000000500");
+            string range = Command("Command=\"InvoiceRange\"", "");
             Assert.Equal(0, run(Command("Command=\"Report\" Type=\"DailyX\"", "")));
-            Assert.Equal(111, run(Command("Command=\"Dance\"", "")));
+            Assert.Equal(0, run(range));
+            Records("Country;BA");
+            Assert.Equal(111, run(Command("Command=\"InvoiceRange\"", "")));
             Assert.Contains("PrintXReport", Journal);
+            XElement output = XElement.Load(Path.ChangeExtension(range, Program.res_file_ext)).Element("Output");
+            Assert.Equal("0000000101", (string)output.Attribute("Start"));
+            Assert.Equal("0000000500", (string)output.Attribute("End"));
         }
     }
 }

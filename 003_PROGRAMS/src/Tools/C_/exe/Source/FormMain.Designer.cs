@@ -1316,12 +1316,12 @@ namespace FP_Server
                         }
                         goto default;
                     case "invoicerange":
+                        OPOSFiscalPrinterClass fp6 = prepare_device(root, file, def_device);
+                        string dev_name6 = err_device;
                         if (Program.country == "BG")
                         {
                             string info1 = _atr(root, "Start");
                             string info2 = _atr(root, "End");
-                            OPOSFiscalPrinterClass fp6 = prepare_device(root, file, def_device);
-                            string dev_name6 = err_device;
                             if (info1.Length > 0 && info2.Length > 0)
                             {
                                 //задаване на диапазон
