@@ -387,6 +387,8 @@ namespace POS.Devices
                 {
                     if (pData == 9)
                         pString = Answer(data);
+                    else if (pData == 12) //the fiscal memory to the file named by data
+                        File.Copy(JournalFile, data, true);
                     else if (file >= 0 && data[file] == '>')
                         File.Copy(JournalFile, data.Substring(file + 1), true);
                     else if (file >= 0)
@@ -407,7 +409,7 @@ namespace POS.Devices
                 pString = "";
             }
             else if (data.StartsWith("NG;"))
-                pString = Find(data.Substring(3)) ?? "";
+                pString = Find(data.Substring(3)) ?? data.Substring(3);
             else if (data.StartsWith("RP;"))
             {
                 Store("RR;" + data.Substring(3));

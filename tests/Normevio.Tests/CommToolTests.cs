@@ -19,6 +19,7 @@ namespace Normevio.Tests
         {
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("POS_DEVICES_DIR", dir);
+            Program.log_file = Path.Combine(dir, "CommTool.log");
             Records("Country;BA");
             Program.main_form = form = new MainForm();
             form.device_nameComboBox.Text = device;
@@ -101,10 +102,14 @@ namespace Normevio.Tests
         }
 
         [Fact]
-        public void ParametersGreetingAndHeaderLinesReadBackAsSaved()
+        public void ParametersGreetingAndHeaderLinesReadBackAsSavedAndTheCommandsAreLogged()
         {
             FP fp = Program.fp;
             fp.init();
+            Find<TextBox>("tbGreeting").Text = "none";
+            using (Dialogs.When(f => f.GetType().Name == "MessageBoxForm", f => f.Close()))
+                Click("butGetGreeting");
+            Assert.Equal("", Find<TextBox>("tbGreeting").Text);
             FP.Parameters p = fp.GetParameters();
             p.AutoCut = true;
             p.POSNumber = 7;
@@ -127,6 +132,10 @@ namespace Normevio.Tests
             Assert.Equal("Dobro došli", Find<TextBox>("tbGreeting").Text);
             Assert.Equal("i1;Firma d.o.o.", fp.SendCommandGetString("i1"));
             Assert.Equal("i2;", fp.SendCommandGetString("i2"));
+            string log = File.ReadAllText(Program.log_file);
+            Assert.Contains(" NG;i0 -> i0" + Environment.NewLine, log);
+            Assert.Contains(" NS;i0;Dobro došli -> " + Environment.NewLine, log);
+            Assert.Contains(" NG;i0 -> i0;Dobro došli" + Environment.NewLine, log);
         }
 
         [Fact]
@@ -140,6 +149,7 @@ namespace Normevio.Tests
             a.Price = 1.20m;
             a.TaxGroup = 'E';
             a.Barcode = "400638133393";
+            a.AvQty = 5;
             fp.SetArticleInfo(a);
             a.Number = 12;
             a.Name = "Mlijeko";
@@ -151,20 +161,16 @@ namespace Normevio.Tests
             Assert.Equal(1.20m, Find<NumericUpDown>("nudPrice").Value);
             Assert.Equal("E", Find<TextBox>("tbTaxGroup").Text);
             Assert.Equal("4006381333931", Find<TextBox>("tbBarcode").Text);
+            Assert.Equal(0, fp.GetArticleInfo(1).AvQty);
             Assert.Equal("", fp.GetArticleInfo(2).Name);
         }
 
         [Fact]
-        public void PriceAndQuantityChangesKeepTheArticle()
+        public void PriceQuantityAndSaveKeepTheArticleAndItsCounters()
         {
             FP fp = Program.fp;
             fp.init();
-            FP.ArticleInfo a = new FP.ArticleInfo();
-            a.Number = 3;
-            a.Name = "Sok";
-            a.Price = 2;
-            a.AvQty = 5;
-            fp.SetArticleInfo(a);
+            Records("ART;3;Sok;2;A;0;1;5;100;40;12;01-12-2026;3;1;");
             fp.Bosna_SetArticlePrice(3, 2.5m);
             Find<NumericUpDown>("nudNumber").Value = 3;
             Dialogs.When(f => f is ChangeQtyForm, f =>
@@ -173,11 +179,17 @@ namespace Normevio.Tests
                 ((Button)f.Controls["butOK"]).PerformClick();
             });
             Click("butChangeQuantity");
+            Find<TextBox>("tbName").Text = "Sok 1l";
+            Dialogs.When(f => f.GetType().Name == "MessageBoxForm", f => f.Close());
+            Click("butSaveArticle");
 
             FP.ArticleInfo read = fp.GetArticleInfo(3);
-            Assert.Equal("Sok", read.Name);
+            Assert.Equal("Sok 1l", read.Name);
             Assert.Equal(2.5m, read.Price);
             Assert.Equal(17.5m, read.AvQty);
+            Assert.Equal(100, read.Turnover);
+            Assert.Equal(12, read.Counter);
+            Assert.Equal(1, read.RefundQty);
             Assert.Contains("DirectIO;9;260;#3", Journal);
         }
 
@@ -247,13 +259,20 @@ namespace Normevio.Tests
         }
 
         [Fact]
-        public void ElectronicJournalIsWrittenToAFile()
+        public void ElectronicJournalAndFiscalMemoryAreWrittenToAFile()
         {
-            string ej = Path.Combine(dir, "ej.txt");
+            string ej = Path.Combine(dir, "ej.txt"), fm = Path.Combine(dir, "fm.txt");
             Click("butReportDaily");
             Program.direct_io_sys(270, "J0;*>" + ej, "Učitavanje el.žurnal izvještaja");
+            Dialogs.When(f => f.Text == "Save fiscal memory", f =>
+            {
+                f.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = fm;
+                f.Controls.OfType<Button>().First(c => c.Text == "Save").PerformClick();
+            });
+            Click("btFullFMDowload");
 
             Assert.Contains("PrintXReport", File.ReadAllText(ej));
+            Assert.Contains("PrintXReport", File.ReadAllText(fm));
         }
 
         [Fact]

@@ -7,7 +7,7 @@ namespace Normevio.Tests
     static class Dialogs
     {
         // Acts on the first open form that matches, from inside the modal loop that shows it.
-        public static void When(Func<Form, bool> match, Action<Form> act)
+        public static Timer When(Func<Form, bool> match, Action<Form> act)
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += delegate
@@ -20,6 +20,7 @@ namespace Normevio.Tests
                 }
             };
             timer.Start();
+            return timer;
         }
 
         public static void Close<T>(DialogResult result, Action before = null) where T : Form

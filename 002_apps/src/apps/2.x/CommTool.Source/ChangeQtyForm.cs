@@ -23,9 +23,7 @@ namespace CommTool
             try
             {
                 Program.fp.init();
-                Normevio.FP.ArticleInfo a = Program.fp.GetArticleInfo(number);
-                a.AvQty = nudQuantity.Value;
-                Program.fp.SetArticleInfo(a);
+                Program.fp.Bosna_SetArticleQuantity(number, nudQuantity.Value);
                 DialogResult = DialogResult.OK;
             }
             catch (Exception ex)

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Text;
 
 using CommTool;
@@ -90,7 +91,10 @@ namespace Normevio
         {
             int p = 0;
             string data = string.Format(format, args);
-            Program._e(Program.opos_fp.DirectIO(1, ref p, ref data), "DirectIO");
+            string sent = data;
+            int ret_code = Program.opos_fp.DirectIO(1, ref p, ref data);
+            File.AppendAllText(Program.log_file, string.Format("{0:dd-MM-yyyy HH:mm:ss} {1} -> {2}{3}", DateTime.Now, sent, data, Environment.NewLine));
+            Program._e(ret_code, "DirectIO");
             return get_answer ? data : "";
         }
 
@@ -259,9 +263,24 @@ namespace Normevio
         }
 
         /// <summary>
-        /// Saves the article; the printer keeps the barcode's first 12 digits and adds the check digit itself
+        /// Programs the article; its quantity and counters stay those the printer holds
         /// </summary>
         public void SetArticleInfo(ArticleInfo a)
+        {
+            ArticleInfo d = GetArticleInfo(a.Number);
+            d.Name = a.Name;
+            d.Price = a.Price;
+            d.TaxGroup = a.TaxGroup;
+            d.Department = a.Department;
+            d.Unit = a.Unit;
+            d.Barcode = a.Barcode;
+            save(d);
+        }
+
+        /// <summary>
+        /// The printer keeps the barcode's first 12 digits and adds the check digit itself
+        /// </summary>
+        private void save(ArticleInfo a)
         {
             set(string.Format(inv, "ART;{0};{1};{2};{3};{4};{5};{6};{7};{8};{9};{10:dd-MM-yyyy};{11};{12};{13}",
                 a.Number, a.Name, a.Price, a.TaxGroup, a.Department, a.Unit, a.AvQty, a.Turnover, a.Sells, a.Counter,
@@ -273,6 +292,13 @@ namespace Normevio
             ArticleInfo a = GetArticleInfo(number);
             a.Price = price;
             SetArticleInfo(a);
+        }
+
+        public void Bosna_SetArticleQuantity(int number, decimal quantity)
+        {
+            ArticleInfo a = GetArticleInfo(number);
+            a.AvQty = quantity;
+            save(a);
         }
 
         public OperatorInfo GetOperatorInfo(int number)

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 
 using POS.Devices;
@@ -10,11 +11,12 @@ namespace CommTool
         public static Normevio.FP fp = new Normevio.FP();
         public static OPOSFiscalPrinterClass opos_fp = null;
         public static MainForm main_form = null;
-        public static string log_file = "";
+        public static string log_file = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Normevio"), "CommTool.log");
 
         [STAThread]
         static void Main()
         {
+            Directory.CreateDirectory(Path.GetDirectoryName(log_file));
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             main_form = new MainForm();
