@@ -51,6 +51,12 @@ namespace Normevio.Tests
             Assert.Equal("fECH;1", Encoding.ASCII.GetString(frame, 3, 6));
             Assert.Equal(new[] { Checksum(frame, 9, 0), Checksum(frame, 9, 1), (byte)0x0A }, new[] { frame[9], frame[10], frame[11] });
             Assert.Equal("fECH;1", Encoding.ASCII.GetString(protocol.CreateCommand(NormevioProtocol.CMD_GET, "ECH;1")));
+
+            NormevioProtocol.m_Encrypt = true;
+            byte[] encrypted = protocol.CreateCommand(NormevioProtocol.CMD_GET, NormevioProtocol.StrToByteArray("ECH;1"));
+            Assert.Equal(14, encrypted.Length);
+            Assert.True(NormevioProtocol.EncryptDecrypt(encrypted, 4, encrypted.Length - 3, NormevioProtocol.g_default_enc_key, false));
+            Assert.Equal("fECH;1", Encoding.ASCII.GetString(encrypted, 3, 6));
         }
 
         [Fact]

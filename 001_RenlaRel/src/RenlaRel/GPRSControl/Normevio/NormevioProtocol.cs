@@ -153,7 +153,7 @@ namespace Normevio
 
         public byte[] CreateCommand(byte CMD_Code, byte[] data)
         {
-            byte[] cmd = new byte[(data.Length + 7)];
+            byte[] cmd = new byte[(data.Length + (m_Encrypt ? 9 : 7))];
             //NEW COMMAND
             if (m_NewCmd)
             {
