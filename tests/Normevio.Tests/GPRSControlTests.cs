@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Normevio;
 using Xunit;
@@ -82,6 +83,9 @@ namespace Normevio.Tests
                               0x02, 0x26, 0x22, 0x4E, 0x47, 0x3B, 0x31, 0x34, 0x3D, 0x0A };
 
             Assert.Equal(new[] { "G;ECH;", "G;1" }, protocol.GetStringsResponseData(answer));
+            Assert.Equal(new[] { "G;ECH;", "G" }, protocol.GetStringsResponseData(answer.Take(18).ToArray()));
+            Assert.Equal(new[] { "G;ECH;" }, protocol.GetStringsResponseData(answer.Take(14).ToArray()));
+            Assert.Equal("", protocol.GetStringResponseAck(new byte[] { 0x06 }));
             Assert.Equal("OK", protocol.GetStringResponseAck(new byte[] { 0x06, 0x25, 0x20, (byte)'O', (byte)'K', 0x0A }));
             Assert.Equal("", protocol.GetStringResponseAck(new byte[] { 0x15, 0x25, 0x20, (byte)'O', (byte)'K' }));
         }
@@ -106,8 +110,7 @@ namespace Normevio.Tests
             File.Delete(path);
         }
 
-        [Fact]
-        public void ExampleSendsAnEncryptedCommandOverTheLoopbackAndParsesTheAnswer()
+        static string RunExample(string args, out int exit_code)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory, root = dir;
             while (!File.Exists(Path.Combine(root, "Normevio.sln")))
@@ -116,18 +119,34 @@ namespace Normevio.Tests
             string ini = port + ".ini";
             File.WriteAllText(ini, "[Port]\nName=" + port + "\nBaudRate=115200\n");
 
-            ProcessStartInfo start = new ProcessStartInfo("bash", string.Format("\"{0}\" \"{1}\" mono \"{2}\" \"{3}\" \"ECH;1\" encrypt",
-                Path.Combine(root, "stubs", "serial", "loopback.sh"), port, Path.Combine(dir, "Example.exe"), ini));
+            ProcessStartInfo start = new ProcessStartInfo("bash", string.Format("\"{0}\" \"{1}\" mono \"{2}\" \"{3}\" {4}",
+                Path.Combine(root, "stubs", "serial", "loopback.sh"), port, Path.Combine(dir, "Example.exe"), ini, args));
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;
             Process run = Process.Start(start);
             string output = run.StandardOutput.ReadToEnd();
             run.WaitForExit();
             File.Delete(ini);
+            exit_code = run.ExitCode;
+            return output;
+        }
 
-            Assert.Equal(0, run.ExitCode);
+        [Fact]
+        public void ExampleSendsAnEncryptedCommandOverTheLoopbackAndParsesTheAnswer()
+        {
+            int exit_code;
+            string output = RunExample("\"ECH;1\" encrypt", out exit_code);
+
+            Assert.Equal(0, exit_code);
             Assert.Contains("Answer:   G;ECH;1", output);
             Assert.DoesNotContain("45-43-48", output.Substring(0, output.IndexOf("Received:")));
+
+            // an answer longer than 256 bytes before its end byte
+            output = RunExample("\"ECH;" + new string('A', 300) + "\"", out exit_code);
+            Assert.Equal(0, exit_code);
+            string[] lines = output.Split('\n');
+            Assert.Equal(lines[0].Substring("Sent:     ".Length), lines[1].Substring("Received: ".Length));
+            Assert.Contains("Answer:   G;ECH;AAA", output);
         }
     }
 }

@@ -227,7 +227,7 @@ namespace Normevio
             System.Collections.ArrayList strings = new System.Collections.ArrayList();
             for (int cnt1 = 0; cnt1 < data.Length; cnt1++)
             {
-                if (0x02 == data[cnt1])
+                if (0x02 == data[cnt1] && cnt1 + 1 < data.Length)
                 {
                     string str = "";
                     cnt1++;
@@ -237,7 +237,7 @@ namespace Normevio
                     cnt1 += 3;
                     for (int cnt2 = 0; cnt2 < len; cnt2++)
                     {
-                        if ((4 + cnt2) >= data.Length) 
+                        if (cnt1 >= data.Length) 
                             break;
                         str += (char)data[cnt1++];
                     }
@@ -250,7 +250,7 @@ namespace Normevio
         public string GetStringResponseAck(byte[] data)
         {
             string str = "";
-            if (data.Length > 0)
+            if (data.Length > 4)
             {
                 if (0x06 == data[0])
                 {

@@ -94,6 +94,8 @@ namespace Normevio
                 {
                     for (int i = 0; i < m_Port.BytesToRead; i++)
                     {
+                        if (m_ReadBytes == m_ReadBuffer.Length)
+                            Array.Resize(ref m_ReadBuffer, 2 * m_ReadBytes);
                         m_ReadBuffer[m_ReadBytes++] = (byte)m_Port.ReadByte();
                     }
 
@@ -314,6 +316,7 @@ namespace Normevio
                         {
                             EndRead();
                             m_Continue = false;
+                            break;
                         }
                     }
                 }
@@ -407,6 +410,8 @@ namespace Normevio
                     for (int i = 0; i < m_Port.BytesToRead; i++)
                     {
                         byte b = (byte)m_Port.ReadByte();
+                        if (m_ReadBytes == m_ReadBuffer.Length)
+                            Array.Resize(ref m_ReadBuffer, 2 * m_ReadBytes);
                         m_ReadBuffer[m_ReadBytes++] = b;
                         if (b == end_byte)
                         {
