@@ -217,12 +217,16 @@ namespace Normevio.Tests
             XElement cancelled = Run("Command=\"Report\" Type=\"DailyX\"");
             Dialogs.Close<FormPaperOut>(DialogResult.Retry, () => Records("Paper;1"));
             XElement retried = Run("Command=\"Report\" Type=\"DailyZ\"");
+            Records("Paper;0");
+            Dialogs.Close<FormPaperOut>(DialogResult.Retry, () => Records("Paper;1"));
+            Run("Command=\"SetVatTable\"", "<VatEntry ID=\"1\" Value=\"20.00\" />");
 
             Assert.Equal("203", (string)cancelled.Attribute("ErrorCode"));
             Assert.Equal("OPOS_EFPTR_REC_EMPTY", (string)cancelled.Attribute("ErrorOPOS"));
             Assert.Equal("0", (string)retried.Attribute("ErrorCode"));
             Assert.DoesNotContain("PrintXReport", Journal);
             Assert.Contains("PrintZReport", Journal);
+            Assert.Contains("SetVatTable;1=20.00", Journal);
         }
 
         [Fact]
@@ -304,6 +308,7 @@ namespace Normevio.Tests
                 ProcessStartInfo start = new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\"", exe, file));
                 start.UseShellExecute = false;
                 start.EnvironmentVariables["POS_DEVICES_DIR"] = dir;
+                start.EnvironmentVariables["LANG"] = "bs_BA.UTF-8"; // a decimal comma
                 Process p = Process.Start(start);
                 p.WaitForExit();
                 return p.ExitCode;
@@ -312,10 +317,12 @@ namespace Normevio.Tests
             Records("Country;BG", "p;0000000101;0000000500");
             string range = Command("Command=\"InvoiceRange\"", "");
             Assert.Equal(0, run(Command("Command=\"Report\" Type=\"DailyX\"", "")));
+            Assert.Equal(0, run(Command("Command=\"Receipt\"", "<Item Description=\"Bread\" Quantity=\"1\" Price=\"1.20\" VatInfo=\"1\" Discount=\"0.50\" /><Payment Type=\"0\" Amount=\"1\" />")));
             Assert.Equal(0, run(range));
             Records("Country;BA");
             Assert.Equal(111, run(Command("Command=\"InvoiceRange\"", "")));
             Assert.Contains("PrintXReport", Journal);
+            Assert.Contains("PrintRecItemAdjustment;Bread;-0.50;1", Journal);
             XElement output = XElement.Load(Path.ChangeExtension(range, Program.res_file_ext)).Element("Output");
             Assert.Equal("0000000101", (string)output.Attribute("Start"));
             Assert.Equal("0000000500", (string)output.Attribute("End"));

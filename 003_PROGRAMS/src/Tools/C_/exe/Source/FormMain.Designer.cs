@@ -1037,7 +1037,7 @@ namespace FP_Server
                                     }
                                     else
                                         el.discount_type = (int)OPOSFiscalPrinterConstants.FPTR_AT_AMOUNT_DISCOUNT;
-                                    decimal.TryParse(s_discount, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InstalledUICulture, out el.discount);
+                                    decimal.TryParse(s_discount, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out el.discount);
                                 }
                                 if (s_surcharge.Length > 0)
                                 {
@@ -1048,7 +1048,7 @@ namespace FP_Server
                                     }
                                     else
                                         el.discount_type = (int)OPOSFiscalPrinterConstants.FPTR_AT_AMOUNT_SURCHARGE;
-                                    decimal.TryParse(s_surcharge, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InstalledUICulture, out el.discount);
+                                    decimal.TryParse(s_surcharge, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out el.discount);
                                 }
                             }
                             else //cash node
@@ -1464,13 +1464,13 @@ namespace FP_Server
                                 int tax;
                                 if (int.TryParse(_atr(item, "ID"), out tax) && tax > 0)
                                 {
-                                    _err(fp10.SetVatValue(tax, _atr(item, "Value")), "SetVatValue", fp10, file);
+                                    do { } while (_err(fp10.SetVatValue(tax, _atr(item, "Value")), "SetVatValue", fp10, file));
                                     proceed = true;
                                 }
                             }
                             if (!proceed)
                                 break;
-                            _err(fp10.SetVatTable(), "SetVatTable", fp10, file);
+                            do { } while (_err(fp10.SetVatTable(), "SetVatTable", fp10, file));
                         }
                         break;
                     case "readej":
