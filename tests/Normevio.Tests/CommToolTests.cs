@@ -247,8 +247,13 @@ namespace Normevio.Tests
             Program.fp.Bosna_PrintDuplicateEx(12, 0, DateTime.Now);
             Program.fp.Bosna_PrintDuplicateEx(0, 4, new DateTime(2026, 12, 1, 8, 0, 0));
             Program.fp.ClearDisplay();
+            // the date-only pickers keep the clock time at which they were made
+            Find<DateTimePicker>("dtpDateStart").Value = new DateTime(2026, 12, 1, 14, 30, 0);
+            Find<DateTimePicker>("dtpDateEnd").Value = new DateTime(2026, 12, 10, 14, 30, 0);
+            Click("butPrintFiscalReportByDate");
 
             Assert.Contains("PrintXReport", Journal);
+            Assert.Contains("PrintReport;2;011220260000;101220262359", Journal);
             Assert.Contains("DirectIO;1;vZ", Journal);
             Assert.Contains("DirectIO;1;}1Z", Journal);
             Assert.Contains("DirectIO;1;~L", Journal);

@@ -741,7 +741,7 @@ namespace CommTool
             try
             {
                 fp.init();
-                _e(opos_fp.PrintReport(2, start.ToString("ddMMyyyyHHmm"), end.ToString("ddMMyyyyHHmm")), "PrintReport");
+                _e(opos_fp.PrintReport(2, start.ToString("ddMMyyyy0000"), end.ToString("ddMMyyyy2359")), "PrintReport");
             }
             catch (Exception ex) { Program.err(ex); }
         }
