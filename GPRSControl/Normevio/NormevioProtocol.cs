@@ -119,7 +119,7 @@ namespace Normevio
             ushort crc = 0;
             for (int cnt = start; cnt <= end; cnt++)
             {
-                crc ^= (ushort)(buffer[cnt]);
+                crc ^= buffer[cnt];
             }
             return crc;
         }
@@ -157,7 +157,6 @@ namespace Normevio
             //NEW COMMAND
             if (m_NewCmd)
             {
-                cmd = null;
                 int w = 9;
                 if (m_Encrypt)
                     w += 2;
@@ -207,8 +206,8 @@ namespace Normevio
                }
             }
             ushort cs = this.CalculateCS(cmd, 1, i);
-            byte hb = (byte)((byte)(cs >> 4) | 0x30);
-            byte lb = (byte)((byte)(cs & 0x0F) | 0x30);
+            byte hb = (byte)((cs >> 4) | 0x30);
+            byte lb = (byte)((cs & 0x0F) | 0x30);
             cmd[i++] = hb;
             cmd[i++] = lb;
             cmd[i++] = 0x0A;

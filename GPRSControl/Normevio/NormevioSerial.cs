@@ -434,8 +434,7 @@ namespace Normevio
                 {
                     if (false == NormevioProtocol.EncryptDecrypt(meter_inf, 4, m_ReadBytes - 3, NormevioProtocol.g_default_enc_key, false))
                     {
-                        meter_inf = null;
-                        meter_inf = new byte[0]; ;
+                        meter_inf = new byte[0];
                     }
                 }
             }
