@@ -31,7 +31,7 @@ namespace CommTool
                 for (int n = 0; n < lines.Length; n++)
                 {
                     string result = Program.fp.SendCommandGetString("i" + (n + 1));
-                    lines[n].Text = result.Length > 2 ? result.Substring(2).Trim(new char[] { ';' }) : "";
+                    lines[n].Text = result.Length > 2 ? result.Substring(2).Trim(';') : "";
                 }
             }
             catch (Exception ex)

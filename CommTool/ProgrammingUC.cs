@@ -219,32 +219,32 @@ namespace CommTool
 
         private void butUpload_Click(object sender, EventArgs e)
         {
-            string S = comboBoxDBType.SelectedIndex == 1 ? "Upisivanje partnera u uređaj" : "Upisivanje artikala u uređaj";
-            openFileDialogUpdate.Title = S;
+            string title = comboBoxDBType.SelectedIndex == 1 ? "Upisivanje partnera u uređaj" : "Upisivanje artikala u uređaj";
+            openFileDialogUpdate.Title = title;
 
             if (openFileDialogUpdate.ShowDialog() != DialogResult.OK) return;
 
             if (comboBoxDBType.SelectedIndex == 1)
             {// client
-                Program.direct_io_sys(266, "+" + openFileDialogUpdate.FileName, S);
+                Program.direct_io_sys(266, "+" + openFileDialogUpdate.FileName, title);
             }
             else
             {// items
-                Program.direct_io_sys(262, "+" + openFileDialogUpdate.FileName, S);
+                Program.direct_io_sys(262, "+" + openFileDialogUpdate.FileName, title);
             }
         }
 
         private void butUploadAll_Click(object sender, EventArgs e)
         {
-            string S = comboBoxDBType.SelectedIndex == 1 ? "Upisivanje partnera u uređaj" : "Upisivanje artikala u uređaj";
+            string title = comboBoxDBType.SelectedIndex == 1 ? "Upisivanje partnera u uređaj" : "Upisivanje artikala u uređaj";
 
             if (comboBoxDBType.SelectedIndex == 1)
             {// client
-                Program.direct_io_sys(267, "", S);
+                Program.direct_io_sys(267, "", title);
             }
             else
             {// items
-                Program.direct_io_sys(263, "", S);
+                Program.direct_io_sys(263, "", title);
             }
         }
 

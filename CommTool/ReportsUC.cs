@@ -669,7 +669,7 @@ namespace CommTool
 
         Normevio.FP fp { get { return Program.fp; } set { Program.fp = value; } }
         POS.Devices.OPOSFiscalPrinterClass opos_fp { get { return Program.opos_fp; } set { Program.opos_fp = value; } }
-        Int32 _e(Int32 ret_code, String fn) { return Program._e(ret_code, fn); }
+        int _e(int ret_code, string fn) { return Program._e(ret_code, fn); }
         public ReportsUC()
         {
             InitializeComponent();
@@ -741,7 +741,7 @@ namespace CommTool
             try
             {
                 fp.init();
-                _e(opos_fp.PrintReport(2, start.ToString("ddMMyyyy0000"), end.ToString("ddMMyyyy2359")), "PrintReport");
+                _e(opos_fp.PrintReport((int)POS.Devices.OPOSFiscalPrinterConstants.FPTR_RT_DATE, start.ToString("ddMMyyyy0000"), end.ToString("ddMMyyyy2359")), "PrintReport");
             }
             catch (Exception ex) { Program.err(ex); }
         }

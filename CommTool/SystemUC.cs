@@ -65,9 +65,8 @@ namespace CommTool
             try
             {
                 fp.init();
-                string str = string.Empty;
-                str = fp.GetFactoryNumber();
-                if (str.Length > 0)	MainForm.Info("Tvornički broj uređaja:  " + str.ToString(), "");
+                string str = fp.GetFactoryNumber();
+                if (str.Length > 0)	MainForm.Info("Tvornički broj uređaja:  " + str, "");
             }
             catch (Exception ex)
             {
@@ -80,9 +79,8 @@ namespace CommTool
             try
             {
                 fp.init();
-                string str = string.Empty;
-                str = fp.GetFiscalNumber();
-                if (str.Length > 0) MainForm.Info("Fiskalni broj uređaja:  " + str.ToString(), "");
+                string str = fp.GetFiscalNumber();
+                if (str.Length > 0) MainForm.Info("Fiskalni broj uređaja:  " + str, "");
             }
             catch (Exception ex)
             {
@@ -95,8 +93,7 @@ namespace CommTool
             try
             {
                 fp.init();
-                string str = string.Empty;
-                str = fp.GetTaxNumber();
+                string str = fp.GetTaxNumber();
                 if (str.Length > 0)
                 {
                     int pos = str.IndexOf(';');
@@ -107,7 +104,7 @@ namespace CommTool
                         string pib = str.Substring(pos);
                         MainForm.Info(" JIB: " + jib + "\n PIB: " + pib, "Poreski broj uređaja");
                     }
-                    else MainForm.Info("Poreski broj uređaja:  " + str.ToString(), "");
+                    else MainForm.Info("Poreski broj uređaja:  " + str, "");
                 }
             }
             catch (Exception ex)
@@ -121,8 +118,7 @@ namespace CommTool
             try
             {
                 fp.init();
-                int iVal = -1;
-                iVal = fp.GetFreeFiscMemBlocks();
+                int iVal = fp.GetFreeFiscMemBlocks();
                 if (iVal >= 0) MainForm.Info("Slobodnih blokova fiskalne memorije:  " + iVal.ToString(), "");
             }
             catch (Exception ex)
@@ -136,9 +132,8 @@ namespace CommTool
             try
             {
                 fp.init();
-                string str = string.Empty;
-                str = fp.GetVersion();
-                if (str.Length > 0) MainForm.Info(" Verzija:  " + str.ToString(), "Verzija");
+                string str = fp.GetVersion();
+                if (str.Length > 0) MainForm.Info(" Verzija:  " + str, "Verzija");
             }
             catch (Exception ex)
             {
@@ -151,10 +146,7 @@ namespace CommTool
             try
             {
                 fp.init();
-                DateTime? dt = new DateTime?();
-#region dt section
-                dt = fp.GetDateTime();
-#endregion
+                DateTime? dt = fp.GetDateTime();
                 if (dt.HasValue) MainForm.Info("Datum i vrijeme u uređaju:  " + dt.ToString(), "");
             }
             catch (Exception ex)
@@ -178,7 +170,6 @@ namespace CommTool
 
         private void butGetParam_Click(object sender, EventArgs e)
         {
-#region get param section
             try
             {
                 fp.init();
@@ -194,13 +185,11 @@ namespace CommTool
             {
                 Program.err(ex);
             }
-#endregion
         }
 
         private void butSetParam_Click(object sender, EventArgs e)
         {
             if (m_Param == null) { m_Param = fp.GetParameters(); }
-#region set param section
             try
             {
                 fp.init();
@@ -210,63 +199,52 @@ namespace CommTool
                 m_Param.TransparentDisplay = cbExtDispControl.Checked;
                 m_Param.DetailedArticleReport = cbDetailedReport.Checked;
                 m_Param.POSNumber = int.Parse(tbPosNum.Text);
-#region set_param
                 fp.Bosna_SetParameters(m_Param);
-#endregion
             }
             catch (Exception ex)
             {
                 Program.err(ex);
             }
-#endregion
         }
 
         private void butLoadLogo_Click(object sender, EventArgs e)
         {
             if (openFileDialogLogo.ShowDialog() == DialogResult.OK)
             {
-#region load logo section
                 try
                 {
                     fp.init();
-                    int n = 11; string j;
-                    j = string.Format("{0}<{1}", combbLogoNum.Text, openFileDialogLogo.FileName);
-                    _e(opos_fp.DirectIO(9, ref n, ref j), "Upload Logo");
+                    int cmd = 11;
+                    string data = string.Format("{0}<{1}", combbLogoNum.Text, openFileDialogLogo.FileName);
+                    _e(opos_fp.DirectIO(9, ref cmd, ref data), "Upload Logo");
                 }
                 catch (Exception ex)
                 {
                     Program.err(ex);
                 }
-#endregion
             }
         }
 
         private void butPrintLogo_Click(object sender, EventArgs e)
         {
-#region print logo section
             try
             {
                 fp.init();
-                #region print logo
                 fp.SendCommand(false, "l{0}", combbLogoNum.Text);
-                #endregion
             }
             catch (Exception ex)
             {
                 Program.err(ex);
             }
-#endregion
         }
 
         private void buttonAUDump_Click(object sender, EventArgs e)
         {
-#region aux unit dump section
             string[] msg = new string[] { "Učitavanje programske memorije", "Učitavanje fiskalne memorije", "Učitavanje flash memorije", "Učitavanje operativne memorije" };
             if (saveFileDialogAUDump.ShowDialog() == DialogResult.OK)
             {
                 Program.direct_io_sys(268, String.Format("{0}>{1}", "PFAO".Substring(comboBoxMemory.SelectedIndex, 1), saveFileDialogAUDump.FileName), msg[comboBoxMemory.SelectedIndex] );
             }
-#endregion
         }
 
         private void butLogMonitor_Click(object sender, EventArgs e)
@@ -345,7 +323,7 @@ namespace CommTool
 		    {
 			    fp.init();
 			    string result = fp.SendCommandGetString("i0");
-			    tbGreeting.Text = result.Substring(2).Trim(new char[] { ';' }).TrimEnd(new char[0]);
+			    tbGreeting.Text = result.Substring(2).Trim(';').TrimEnd();
 		    }
 		    catch (Exception ex)
 		    {
@@ -358,7 +336,7 @@ namespace CommTool
 		    try
 		    {
 			    fp.init();
-			    fp.SetHeaderLine('0', tbGreeting.Text.TrimEnd(new char[0]));
+			    fp.SetHeaderLine('0', tbGreeting.Text.TrimEnd());
 		    }
 		    catch (Exception ex)
 		    {
