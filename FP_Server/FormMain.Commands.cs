@@ -51,7 +51,7 @@ namespace FP_Server
                     }
                 }
                 // sel.Value = OPOS_SUCCESS(return code) or ERR
-                if ((int)sel.Value != 0)
+                if ((int)sel.Value != (int)OPOS_Constants.OPOS_SUCCESS)
                     create_res_file(file, (int)sel.Value, sel.Display, FormMain.opos_err_text(sel.Display, "TEST"));
                 else
                 {
@@ -312,7 +312,7 @@ namespace FP_Server
                 _err(fp.Open(dev_name), "Open", fp, file);
                 Program.open_device_name = dev_name;
                 Program.current_operator = "";
-                int i = 9;
+                int i = DIO_CMD_READ_REG_STRING;
                 string country = "Country";
                 if (fp.DirectIO(9, ref i, ref country) ==
                                                                (int)OPOS_Constants.OPOS_SUCCESS)
@@ -464,7 +464,6 @@ namespace FP_Server
                         }
                         //run
                         OPOSFiscalPrinterClass fp = prepare_device(root, file, def_device);
-                        string dev_name = err_device;
                         if (nCont != 1)
                         {
                             do { } while (_err(fp.ResetPrinter(), "ResetPrinter", fp, file));
@@ -662,7 +661,6 @@ namespace FP_Server
                     case "nonfiscal":
                         System.Xml.XmlNodeList nf_nodes = root.SelectNodes("Print");
                         OPOSFiscalPrinterClass fp4 = prepare_device(root, file, def_device);
-                        string dev_name4 = err_device;
                         if (nCont != 1)
                         {
                             do { } while (_err(fp4.ResetPrinter(), "ResetPrinter", fp4, file));
@@ -697,7 +695,6 @@ namespace FP_Server
                         if (Program.allow_direct_io)
                         {
                             OPOSFiscalPrinterClass fp5 = prepare_device(root, file, def_device);
-                            string dev_name5 = err_device;
                             if (l.Length > 0)
                                 direct_io_str("%" + Program.fix_len(l, 20, ' '), file);
                             if (r.Length > 0)
@@ -707,7 +704,6 @@ namespace FP_Server
                         goto default;
                     case "invoicerange":
                         OPOSFiscalPrinterClass fp6 = prepare_device(root, file, def_device);
-                        string dev_name6 = err_device;
                         if (Program.country == "BG")
                         {
                             string info1 = _atr(root, "Start");
@@ -737,7 +733,6 @@ namespace FP_Server
                         if (tmp_nodes.Count > 0)
                         {
                             OPOSFiscalPrinterClass fp8 = prepare_device(root, file, def_device);
-                            string dev_name8 = err_device;
                             do { } while (_err(fp8.ResetPrinter(), "ResetPrinter", fp8, file));
                             foreach (System.Xml.XmlNode item in tmp_nodes)
                             {
@@ -760,7 +755,6 @@ namespace FP_Server
                         string s_start = _atr(root, "Start");
                         string s_end = _atr(root, "End");
                         OPOSFiscalPrinterClass fp7 = prepare_device(root, file, def_device);
-                        string dev_name7 = err_device;
                         do { } while (_err(fp7.ResetPrinter(), "ResetPrinter", fp7, file));
                         switch (type)
                         {
@@ -831,7 +825,6 @@ namespace FP_Server
                         string s_num = _atr(root, "Document");
                         string s_date = _atr(root, "DateTime");
                         OPOSFiscalPrinterClass fp9 = prepare_device(root, file, def_device);
-                        string dev_name9 = err_device;
                         if (type.Length > 0 && Program.allow_direct_io)
                         {
                             string dio_param = string.Format(":{0};{1}", s_num.PadLeft(7, '0'), type);
@@ -847,7 +840,6 @@ namespace FP_Server
                         if (tax_nodes.Count > 0)
                         {
                             OPOSFiscalPrinterClass fp10 = prepare_device(root, file, def_device);
-                            string dev_name10 = err_device;
                             bool proceed = false;
                             foreach (System.Xml.XmlNode item in tax_nodes)
                             {
@@ -872,7 +864,6 @@ namespace FP_Server
                             string obj_start = _atr(root, "Start");
                             string obj_end = _atr(root, "End");
                             OPOSFiscalPrinterClass fp11 = prepare_device(root, file, def_device);
-                            string dev_name11 = err_device;
                             int ej_type = 1; //Date range
                             string obj_file = _atr(root, "File");
                             if (int.TryParse(type, out ej_type))
@@ -903,7 +894,6 @@ namespace FP_Server
                         if (Program.allow_direct_io)
                         {
                             OPOSFiscalPrinterClass fp12 = prepare_device(root, file, def_device);
-                            string dev_name12 = err_device;
                             int sync_type = 1;
                             string file_sync_its = _atr(root, "File");
                             if (int.TryParse(type, out sync_type))
@@ -959,7 +949,7 @@ namespace FP_Server
             string c_data = data;
             do
             {
-                int rc = (int)Program.opos_fp.DirectIO(flags, ref cmd, ref data);
+                int rc = Program.opos_fp.DirectIO(flags, ref cmd, ref data);
                 if (rc == (int)OPOS_Constants.OPOS_E_FAILURE && data.Length > 0)
                     create_res_file(file, rc, "OPOS_E_FAILURE", Program.is_lang_bosnian ? data.Replace("User break at line ", "Korisnički prekid na liniji ").Replace("User break", "Korisnički prekid") : data);
                 else if (_err(rc, "DirectIO", Program.opos_fp, file))
@@ -1017,7 +1007,7 @@ namespace FP_Server
                             }
                             finally
                             {
-                                if (formOErr != null) ((IDisposable)formOErr).Dispose();
+                                formOErr.Dispose();
                             }
                             break;
                     }

@@ -199,7 +199,7 @@ namespace FP_Server
             
             try
             {
-                using (RegistryKey dkey = Registry.LocalMachine.OpenSubKey("LSOFTWARE\\OLEforRetail\\ServiceOPOS\\FiscalPrinter".Substring(1)))
+                using (RegistryKey dkey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\OLEforRetail\\ServiceOPOS\\FiscalPrinter"))
                 {
                     if (dkey != null)
                     {
