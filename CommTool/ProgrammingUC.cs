@@ -122,12 +122,13 @@ namespace CommTool
         private void butChangeQuantity_Click(object sender, EventArgs e)
         {
             int num = (int)nudNumber.Value;
+            tbAvQty.Text = ""; //stays empty when the article can't be read
             ArticleToGUI(num);
             decimal qty = 0;
             if (decimal.TryParse(tbAvQty.Text, out qty))
             {
-                ChangeQtyForm f = new ChangeQtyForm(num, qty);
-                f.ShowDialog();
+                using (ChangeQtyForm f = new ChangeQtyForm(num, qty))
+                    f.ShowDialog();
                 ArticleToGUI(num);
                 Program.direct_io_sys(260, "#" + num.ToString());
             }
@@ -281,11 +282,11 @@ namespace CommTool
                 if (reg != null)
                 {
                     object o = reg.GetValue(FnRegMarker);
+                    reg.Close();
                     if ((o != null) && (o.ToString().Length > 0))
                     {
                         System.Diagnostics.Process.Start(o.ToString());
                     }
-                    reg.Close();
                 }
             }
             catch (Exception ex)

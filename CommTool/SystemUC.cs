@@ -189,10 +189,10 @@ namespace CommTool
 
         private void butSetParam_Click(object sender, EventArgs e)
         {
-            if (m_Param == null) { m_Param = fp.GetParameters(); }
             try
             {
                 fp.init();
+                if (m_Param == null) { m_Param = fp.GetParameters(); }
                 m_Param.PrintLogo = cbPrintLogo.Checked;
                 m_Param.OpenCashDrawer = cbDrawerControl.Checked;
                 m_Param.AutoCut = cbCutterControl.Checked;

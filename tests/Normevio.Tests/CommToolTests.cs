@@ -105,15 +105,15 @@ namespace Normevio.Tests
         public void ParametersGreetingAndHeaderLinesReadBackAsSavedAndTheCommandsAreLogged()
         {
             FP fp = Program.fp;
+            Find<CheckBox>("cbCutterControl").Checked = true;
+            Find<TextBox>("tbPosNum").Text = "7";
+            Program.opos_fp.Close(); // as when it couldn't be opened at the start
+            Click("butSetParam"); // not read first
             fp.init();
             Find<TextBox>("tbGreeting").Text = "none";
             using (Dialogs.When(f => f.GetType().Name == "MessageBoxForm", f => f.Close()))
                 Click("butGetGreeting");
             Assert.Equal("", Find<TextBox>("tbGreeting").Text);
-            FP.Parameters p = fp.GetParameters();
-            p.AutoCut = true;
-            p.POSNumber = 7;
-            fp.Bosna_SetParameters(p);
             Find<TextBox>("tbGreeting").Text = "Dobro došli";
             Click("butSetGreeting");
             Find<TextBox>("tbGreeting").Text = "";
@@ -173,8 +173,10 @@ namespace Normevio.Tests
             Records("ART;3;Sok;2;A;0;1;5;100;40;12;01-12-2026;3;1;");
             fp.Bosna_SetArticlePrice(3, 2.5m);
             Find<NumericUpDown>("nudNumber").Value = 3;
+            Form changer = null;
             Dialogs.When(f => f is ChangeQtyForm, f =>
             {
+                changer = f;
                 ((NumericUpDown)f.Controls["nudQuantity"]).Value = 17.5m;
                 ((Button)f.Controls["butOK"]).PerformClick();
             });
@@ -191,6 +193,18 @@ namespace Normevio.Tests
             Assert.Equal(12, read.Counter);
             Assert.Equal(1, read.RefundQty);
             Assert.Contains("DirectIO;9;260;#3", Journal);
+            Assert.True(changer.IsDisposed);
+
+            // an article that can't be read is not changed with the quantity shown before
+            bool changing = false;
+            Dialogs.When(f => f.GetType().Name == "MessageBoxForm", f => f.Close());
+            using (Dialogs.When(f => f is ChangeQtyForm, f => { changing = true; form.device_nameComboBox.Text = device; f.Close(); }))
+            {
+                form.device_nameComboBox.Text = "";
+                Find<NumericUpDown>("nudNumber").Value = 4;
+                Click("butChangeQuantity");
+            }
+            Assert.False(changing);
         }
 
         [Fact]
