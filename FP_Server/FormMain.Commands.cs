@@ -712,8 +712,8 @@ namespace FP_Server
                             {
                                 //задаване на диапазон
                                 direct_io_str(string.Format("P{0:0000000000};{1:0000000000}",
-                                                                                    int.Parse(info1, System.Globalization.CultureInfo.InvariantCulture),
-                                                                                    int.Parse(info2, System.Globalization.CultureInfo.InvariantCulture)), file);
+                                                                                    long.Parse(info1, System.Globalization.CultureInfo.InvariantCulture),
+                                                                                    long.Parse(info2, System.Globalization.CultureInfo.InvariantCulture)), file);
                             }
                             else
                             {

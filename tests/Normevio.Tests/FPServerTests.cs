@@ -140,9 +140,11 @@ namespace Normevio.Tests
         {
             Records("Country;BG", "p;0000000001;0000000500");
             Run("Command=\"InvoiceRange\" Start=\"1\" End=\"500\"");
+            Run("Command=\"InvoiceRange\" Start=\"3000000001\" End=\"3000000500\"");
             XElement res = Run("Command=\"InvoiceRange\"");
 
             Assert.Contains("DirectIO;1;P0000000001;0000000500", Journal);
+            Assert.Contains("DirectIO;1;P3000000001;3000000500", Journal);
             Assert.Equal("0000000001", (string)res.Element("Output").Attribute("Start"));
             Assert.Equal("0000000500", (string)res.Element("Output").Attribute("End"));
         }
