@@ -17,7 +17,7 @@ namespace Normevio
         private int[] m_Speeds = new int[5] { 9600, 19200, 38400, 57600, 115200 };
         byte[] m_ReadBuffer = new byte[256]; // Read buffer
         private int m_ReadBytes = 0; // Count of read bytes
-        private bool m_Continue;
+        private volatile bool m_Continue;
         public int Timeout = SERIAL_TIMEOUT;
 
         public int BaudRate
@@ -55,7 +55,9 @@ namespace Normevio
 
         public void TimeoutHandler(object source, ElapsedEventArgs e)
         {
-            EndRead();
+            lock (this)
+                if (source == m_Timer) //not a late elapse of an earlier read's timer
+                    EndRead();
         }
         #endregion
 
@@ -64,12 +66,16 @@ namespace Normevio
         {
             if (0 >= timeout) 
                 timeout = SERIAL_TIMEOUT;
-            m_Continue = true;
-            m_ReadBytes = 0;
-            m_Timer.Stop();
-            m_Timer.Interval = timeout;
-            m_Timer.Start();
-            m_Timer.Elapsed += new ElapsedEventHandler(TimeoutHandler);
+            lock (this)
+            {
+                m_Continue = true;
+                m_ReadBytes = 0;
+                m_Timer.Stop();
+                m_Timer = new System.Timers.Timer();
+                m_Timer.Interval = timeout;
+                m_Timer.Start();
+                m_Timer.Elapsed += new ElapsedEventHandler(TimeoutHandler);
+            }
         }
         #endregion
 
@@ -339,6 +345,7 @@ namespace Normevio
                 return true;
 
             if (m_Port.IsOpen) m_Port.Close();
+            m_Port.ErrorReceived -= new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
             m_Port.ErrorReceived += new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
             m_Port.ReadTimeout = 500;
 
@@ -376,6 +383,7 @@ namespace Normevio
                 return meter_inf;
 
             if (m_Port.IsOpen) m_Port.Close();
+            m_Port.ErrorReceived -= new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
             m_Port.ErrorReceived += new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
             m_Port.ReadTimeout = 500;
 
@@ -448,6 +456,7 @@ namespace Normevio
             bool END = false;
             byte[] buf = new byte[1] { start_stop };
             if (m_Port.IsOpen) m_Port.Close();
+            m_Port.ErrorReceived -= new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
             m_Port.ErrorReceived += new SerialErrorReceivedEventHandler(ErrorReceivedHandler);
             m_Port.ReadTimeout = 500;
 
